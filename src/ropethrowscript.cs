@@ -127,7 +127,7 @@ public class ropethrowscript : MonoBehaviour
 		}
 
 		// Once the countdown falls below zero, showratings is called every frame until cancels
-		// refills it.
+		// or oks refills it.
 		if (ratinglefts < 0)
 		{
 			showratings();
@@ -721,25 +721,19 @@ public class ropethrowscript : MonoBehaviour
 
 			if (centerHit.transform.tag == "Vehicle")
 			{
-				// The else branch below can never run, since the two tests cover every case.
-				// Gravity for the whole dragged vehicle therefore depends only on whether the goat
-				// is flying.
 				if (!pbb.flynow && !pbb.flyend)
 				{
 					pbb.GetComponent<CameraBehaviour>().maxDistance = 5f;
+					foreach (Rigidbody childRigidbody in centerHit.transform.GetComponentsInChildren(typeof(Rigidbody)))
+					{
+						childRigidbody.useGravity = true;
+					}
 				}
 				else if (pbb.flynow || pbb.flyend)
 				{
 					foreach (Rigidbody childRigidbody in centerHit.transform.GetComponentsInChildren(typeof(Rigidbody)))
 					{
 						childRigidbody.useGravity = false;
-					}
-				}
-				else
-				{
-					foreach (Rigidbody childRigidbody in centerHit.transform.GetComponentsInChildren(typeof(Rigidbody)))
-					{
-						childRigidbody.useGravity = true;
 					}
 				}
 				gb.GetComponent<LineRenderer>().enabled = true;
@@ -1981,6 +1975,10 @@ public class ropethrowscript : MonoBehaviour
 		policeragdollcreated = true;
 		Invoke("destoryobject", 1f);
 	}
+	public void stophit()
+	{
+		goathit = false;
+	}
 	public void destoryobject()
 	{
 		pulledObject = null;
@@ -2118,7 +2116,12 @@ public class ropethrowscript : MonoBehaviour
 	}
 	public void oks()
 	{
+		ratinglefts = 300;
 		ratingss.SetActive(false);
+		for (int i = 0; i < controls.Length; i++)
+		{
+			controls[i].SetActive(true);
+		}
 		PlayerPrefs.SetInt("tickss", 4);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.goatsim&hl=en");
 	}
