@@ -3,11 +3,11 @@ using Xunit;
 
 public class HeadButtTests
 {
-	static GameObject Butt(Street street, string tag)
+	static GameObject Butt(Street street, string tag, float distance = 3, int frames = 1)
 	{
-		GameObject target = street.Put(tag, new Vector3(3, 0, 0));
+		GameObject target = street.Put(tag, new Vector3(distance, 0, 0));
 		street.Aim(target.transform.position);
-		street.Key(KeyCode.Alpha2);
+		street.Key(KeyCode.Alpha2, frames);
 		return target;
 	}
 
@@ -39,9 +39,7 @@ public class HeadButtTests
 	public void PedestrianPastFourUnitsIsNotHit()
 	{
 		Street street = new Street();
-		GameObject pedestrian = street.Put("1", new Vector3(5.5f, 0, 0));
-		street.Aim(pedestrian.transform.position);
-		street.Key(KeyCode.Alpha2);
+		GameObject pedestrian = Butt(street, "1", 5.5f);
 		Assert.True(pedestrian.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("GameCoins"));
 	}
@@ -50,9 +48,7 @@ public class HeadButtTests
 	public void MovingCarsDriverIsKnockedOutFor35Once()
 	{
 		Street street = new Street();
-		GameObject car = street.Put("MovingVehicle", new Vector3(3, 0, 0));
-		street.Aim(car.transform.position);
-		street.Key(KeyCode.Alpha2, 2);
+		GameObject car = Butt(street, "MovingVehicle", frames: 2);
 		Assert.Null(car.GetComponent<CarComponents>().driver);
 		Assert.False(car.transform.GetChild(0).gameObject.activeSelf);
 		Assert.Equal(0, car.GetComponent<AIVehicle>().forwardSpeed);
