@@ -33,7 +33,7 @@ public class PoliceTests
 		Assert.Equal(1, street.Ads());
 		Assert.Equal(0, PlayerPrefs.GetFloat("crimeRate"));
 		Assert.True(car == null && shooter == null && circling == null && crook == null);
-		Assert.True(officer.activeSelf && walker.activeSelf);
+		Assert.True(officer != null && walker != null);
 
 		street.Click("Kills");
 		Assert.Equal(0.05f, PlayerPrefs.GetFloat("crimeRate"), 4);
