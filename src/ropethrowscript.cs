@@ -160,8 +160,8 @@ public class ropethrowscript : MonoBehaviour
 
 		if (justgo && superrays.transform != null && superrays.transform.GetComponent<Rigidbody>() != null)
 		{
-			if (superrays.transform.tag != "1" || superrays.transform.tag != "2" || superrays.transform.tag != "3"
-				|| superrays.transform.tag != "4" || superrays.transform.tag != "5" || superrays.transform.tag != "girl")
+			if (superrays.transform.tag != "1" && superrays.transform.tag != "2" && superrays.transform.tag != "3"
+				&& superrays.transform.tag != "4" && superrays.transform.tag != "5" && superrays.transform.tag != "girl")
 			{
 				superrays.transform.position = Vector3.Lerp(superrays.transform.position, superrays.transform.position + neck.transform.up, 0.13f);
 				superrays.transform.position = Vector3.Lerp(superrays.transform.position, superrays.transform.position + neck.transform.forward, 0.5f);
@@ -809,8 +809,8 @@ public class ropethrowscript : MonoBehaviour
 				if (centerHit.transform.gameObject.GetComponent<BikeControl>() != null)
 				{
 					// Invoke is queued every frame, but rotationApplyNearState tilts only while
-					// near is false. nearoff sets near to true 0.5 seconds later and nothing here
-					// resets it, so the tilt happens for one short window only.
+					// near is false. nearoff sets near to true 0.5 seconds later and RayShoot
+					// resets it, so the tilt happens for one short window each throw.
 					Invoke("rotationApplyNearState", 0.2f);
 					centerHit.transform.GetComponent<BikeComponents>().driving = false;
 				}
@@ -1685,6 +1685,7 @@ public class ropethrowscript : MonoBehaviour
 	{
 
 		lookonce = true;
+		near = false;
 		for (int i = 0; i < rayscount; i++)
 		{
 			// The spread grows with the ray index. With currentRecoilrope = 0.025, ray 0 deviates

@@ -30,6 +30,10 @@ public class HeadButtTests
 		GameObject second = Butt(street, "1");
 		Assert.True(second.activeSelf);
 		Assert.Equal(15, PlayerPrefs.GetInt("GameCoins"));
+		// A pedestrian that stays standing is launched the gentler way, 0.251 a frame forward.
+		start = second.transform.position;
+		street.Wait(1);
+		Assert.InRange(second.transform.position.x - start.x, 12, 18);
 		street.Wait(4);
 		Butt(street, "1");
 		Assert.Equal(30, PlayerPrefs.GetInt("GameCoins"));
