@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.AI;
 using UnityEngine.EventSystems;
 using System;
-using UnityEngine.AI;
 
 
 public class ropethrowscript : MonoBehaviour
