@@ -23,7 +23,7 @@ public class ropethrowscript : MonoBehaviour
 	public PlayerBehaviour pbb;
 	public GameObject gb, neck;//gun barrel
 	public int length, rayscount = 1;
-	float jrlt;
+	float targetDistance;
 	public bool nowtravel;
 	public bool lookonce;
 	public bool pullnear, cancelpull, ragdollcreated, lean, near, policeragdollcreated;
@@ -1710,10 +1710,10 @@ public class ropethrowscript : MonoBehaviour
 					return;
 				}
 				// Distance is measured from the goat, not from the camera or the barrel.
-				jrlt = Vector3.Distance(transform.position, centerHit.point);
+				targetDistance = Vector3.Distance(transform.position, centerHit.point);
 				if (centerHit.transform.tag == "Human")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						// Navigation and the character controller are turned off so they do not
 						// fight the manual dragging. Tags "2", "5" and "girl" skip this step.
@@ -1731,7 +1731,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "1")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						centerHit.transform.GetComponent<NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled = false;
@@ -1747,7 +1747,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "2")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						gb.GetComponent<LineRenderer>().enabled = true;
 						gb.GetComponent<LineRenderer>().SetPosition(0, gb.transform.position);
@@ -1761,7 +1761,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "3")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						centerHit.transform.GetComponent<NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled = false;
@@ -1777,7 +1777,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "4")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						centerHit.transform.GetComponent<NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled = false;
@@ -1793,7 +1793,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "5")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						gb.GetComponent<LineRenderer>().enabled = true;
 						gb.GetComponent<LineRenderer>().SetPosition(0, gb.transform.position);
@@ -1807,7 +1807,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "girl")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						gb.GetComponent<LineRenderer>().enabled = true;
 						gb.GetComponent<LineRenderer>().SetPosition(0, gb.transform.position);
@@ -1821,7 +1821,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "police")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						centerHit.transform.GetComponent<NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled = false;
@@ -1838,7 +1838,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "Vehicle")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
@@ -1855,7 +1855,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "StationaryVehicle")
 				{
-					if (jrlt < 30f)
+					if (targetDistance < 30f)
 					{
 						gb.GetComponent<LineRenderer>().enabled = true;
 						gb.GetComponent<LineRenderer>().SetPosition(0, gb.transform.position);
@@ -1869,7 +1869,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "MovingVehicle")
 				{
-					if (jrlt < 50f)
+					if (targetDistance < 50f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
@@ -1886,7 +1886,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "policeai")
 				{
-					if (jrlt < 50f)
+					if (targetDistance < 50f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
@@ -1903,7 +1903,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "yellow")
 				{
-					if (jrlt < 50f)
+					if (targetDistance < 50f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
@@ -1920,7 +1920,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "red")
 				{
-					if (jrlt < 50f)
+					if (targetDistance < 50f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
@@ -1937,7 +1937,7 @@ public class ropethrowscript : MonoBehaviour
 				}
 				else if (centerHit.transform.tag == "black")
 				{
-					if (jrlt < 50f)
+					if (targetDistance < 50f)
 					{
 
 						gb.GetComponent<LineRenderer>().enabled = true;
