@@ -1696,9 +1696,7 @@ public class ropethrowscript : MonoBehaviour
 			}
 			// The raycast has no length limit. Range is enforced below: 30 units for people and
 			// parked cars, 50 for moving vehicles and bikes.
-			bool got = Physics.Raycast(pbb.cam.position, pbb.cam.forward + _recoil, out centerHit);
-
-			if (got)
+			if (Physics.Raycast(pbb.cam.position, pbb.cam.forward + _recoil, out centerHit))
 			{
 				// The linecast from the rope start checks that the target can be seen from the
 				// barrel. If it hits nothing, the method returns and any remaining rays are
