@@ -1485,17 +1485,16 @@ public class ropethrowscript : MonoBehaviour
 						pulledObject.SetActive(false);
 						hitObject = Instantiate(ragdoll[5].gameObject, new Vector3(pulledObject.transform.position.x, pulledObject.transform.position.y + 1, pulledObject.transform.position.z), pulledObject.transform.rotation);
 
-						// This local shadows the rgdobject field, so the field keeps whatever the
-						// rope pull last stored. The local is the child bone that receives the
-						// kick force.
-						GameObject rgdobject = hitObject.transform.GetChild(2).GetChild(0).gameObject;
+						// The child bone that receives the kick force. The rgdobject field keeps
+						// whatever the rope pull last stored.
+						GameObject kickedBone = hitObject.transform.GetChild(2).GetChild(0).gameObject;
 						Call_Fun();
 						PlayerPrefs.SetInt("GameCoins", PlayerPrefs.GetInt("GameCoins") + 15);
 						Destroy(pulledObject);
 						// The impulse is applied along the bone's own forward axis, not the
 						// goat's. The resulting direction therefore depends on how the ragdoll
 						// prefab is rotated.
-						rgdobject.GetComponent<Rigidbody>().AddForce(rgdobject.transform.forward * 1000);
+						kickedBone.GetComponent<Rigidbody>().AddForce(kickedBone.transform.forward * 1000);
 
 					}
 				}
@@ -1532,82 +1531,83 @@ public class ropethrowscript : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		// A local superrays shadows the field here. This look ray, 5 units long from 1 unit above
-		// the goat, only picks pulledObject, and only for hits within 1.7 units.
-		if (Physics.Raycast(new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), pbb.cam.forward, out RaycastHit superrays, 5f))
+		// This look ray, 5 units long from 1 unit above the goat, keeps its hit in a local and
+		// leaves the superrays field alone. It only picks pulledObject, and only for hits within
+		// 1.7 units.
+		if (Physics.Raycast(new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), pbb.cam.forward, out RaycastHit lookHit, 5f))
 		{
 			// This 1.7 range is the close-contact distance for choosing what the goat is facing.
 			// It is shorter than the 4-unit head-butt ray.
-			if (superrays.distance <= 1.7f)
+			if (lookHit.distance <= 1.7f)
 			{
-				if (superrays.transform.tag == "1")
+				if (lookHit.transform.tag == "1")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 
 				}
-				else if (superrays.transform.tag == "2")
+				else if (lookHit.transform.tag == "2")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 
 				}
-				else if (superrays.transform.tag == "3")
+				else if (lookHit.transform.tag == "3")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "4")
+				else if (lookHit.transform.tag == "4")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 
 				}
-				else if (superrays.transform.tag == "5")
+				else if (lookHit.transform.tag == "5")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 
 				}
-				else if (superrays.transform.tag == "girl")
+				else if (lookHit.transform.tag == "girl")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 
 				}
-				else if (superrays.transform.tag == "police")
+				else if (lookHit.transform.tag == "police")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "Vehicle")
+				else if (lookHit.transform.tag == "Vehicle")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "StationaryVehicle")
+				else if (lookHit.transform.tag == "StationaryVehicle")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "MovingVehicle")
+				else if (lookHit.transform.tag == "MovingVehicle")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "policeai")
+				else if (lookHit.transform.tag == "policeai")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "yellow")
+				else if (lookHit.transform.tag == "yellow")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "black")
+				else if (lookHit.transform.tag == "black")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "red")
+				else if (lookHit.transform.tag == "red")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "StationaryBike")
+				else if (lookHit.transform.tag == "StationaryBike")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
-				else if (superrays.transform.tag == "Human")
+				else if (lookHit.transform.tag == "Human")
 				{
-					pulledObject = superrays.collider.gameObject;
+					pulledObject = lookHit.collider.gameObject;
 				}
 			}
 		}
